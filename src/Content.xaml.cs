@@ -2,9 +2,7 @@ using PNFA.PreviewModuleCommon.Common;
 using System;
 using System.Globalization;
 using System.IO;
-using System.Text;
 using System.Windows.Controls;
-using System.Windows.Ink;
 
 namespace FilePreviewer
 {
